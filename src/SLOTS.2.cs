@@ -141,7 +141,7 @@ public partial class SLOTS: MonoBehaviour
 
 		if (SPIN_STRATEGY_REELS.collector_mod_hry == false)
 		{
-			show_GENERIC_LINES(GameObject.FindGameObjectsWithTag("mark"));
+			show_GENERIC_LINES(new System.Collections.Generic.List<GameObject>(GameObject.FindGameObjectsWithTag("mark")));
 		}
 		pom_obj.transform.parent = GameObject.Find("SLOT_MACHINE").transform;
 		// The world position set at instantiation is replaced by a local position under

@@ -6,6 +6,88 @@ using System.Collections.Generic;
 
 public partial class SLOTS : MonoBehaviour
 {
+    // Inspector fields, filled by the scene.
+    public GameObject item_prefab;
+    public GameObject mark_prefab;
+    public Sprite[] item_sprites;
+    public Sprite symbol_front_2x, symbol_front_3x, symbol_front_4x, symbol_front_5x, symbol_front_150p, symbol_front_250p,
+        symbol_front_bombed, symbol_front_frames_bronze, symbol_front_frames_silver, symbol_front_frames_gold, symbol_front_frozen,
+        symbol_front_jantar, symbol_front_line_1, symbol_front_line_2, symbol_front_line_A, symbol_front_line_B, symbol_front_line_C,
+        symbol_front_magic, symbol_front_pinky;
+
+    public static admob.Admob ad;
+    public static float drop = 1;
+    public static float WIN_MULTIPLIER = 1;
+    public static int CHEAT_SPINS;
+    public static bool CHEAT_LUCK;
+    public static int SANCA_ZE_VYHERNY_SPIN_SA_REROLLNE = 50;
+    public static int SANCA_ZE_MOD_ML_EXTRA_SA_REROLLNE = 50;
+    public static float adv_loading_symbol_timer;
+
+    // The spin: its grid (sem[column][row], row 0 at the bottom), its wins and the luck carried over.
+    public static List<List<int>> sem;
+    public static List<List<int>> sem_luck_bended;
+    public static int best_result_so_far;
+    public static float vyherny_pomer;
+    public static List<int> next_winnings;
+    public static List<int> next_winnings_money;
+    public static List<List<int>> next_winnings_items_list;
+    public static List<List<int>> next_winnings_items_list_rows2;
+    public static List<int> last_fsem_sequence;
+    public static List<int> last_fsem_sequence2;
+    public static int extra_luck2;
+    // Spins since the last win.
+    public static int extra_luck3;
+
+    public static bool spinning_in_progress;
+    public static bool resolve_rewards;
+    public static bool rewarding_in_progress;
+    public static List<List<GameObject>> saved_last_generic_lines;
+    public static List<GameObject> item_showoff_list;
+
+    public List<GameObject> all_middle_item_objects;
+    public List<GameObject> levelup_progress_items;
+    public List<GameObject> item_pooling;
+    public List<GameObject> line_objects;
+    public List<GameObject> last_item_objects = new List<GameObject>();
+    public GameObject[] vsetky_itemove_objekty_na_scene;
+    public GameObject pom_obj;
+
+    public List<bool> line_moving;
+    public List<float> line_distances;
+    public List<float> line_distances2;
+    // How far a moving reel advances in one tick; fast mode doubles it.
+    public float rychlost_valcov = 1;
+
+    public int win_index;
+    public int win_fx_microdelay_index;
+    public int DE_fx_delayed_counter;
+    public int saved_lines_index2;
+    public int post_refresh_total_win_hodnota;
+    public int post_refresh_total_win_timer;
+    public bool double_win_triggered;
+    public bool megawin_money_pred_award;
+    public bool ZARAZKOVANIE;
+    public Color line_color;
+    public Color COLOR_EMPTY;
+    // The player's progress (0..1) into the current level.
+    public float experience_progress;
+    private int fx_delayed_timer;
+
+    public bool STARTED_APPLICATION;
+    public bool SPUSTENIA_APLIKACIE_FAST_CHECK;
+    public string RATE_GAME_URL;
+    public int ACTION_klud_timer;
+    public int SALE_klud_timer;
+    public int LINIOVE_BONUSY_modulo_poradia;
+    public float session_start_time;
+    public float necinnost_hraca_timer;
+    public float speedup_reklamy_timer;
+    public float adtime;
+    public float adtime_voluntary;
+    public float TIME_BETWEEN_FREE_SPIN_ADS = 180;
+    public GoogleAnalyticsV4 _GOOGLE_ANALYTICS;
+
     // Use this for initialization
     void Start()
     {
@@ -758,5 +840,199 @@ public partial class SLOTS : MonoBehaviour
         {
             connect_two_positions(objects[i - 1].transform.position, objects[i].transform.position);
         }
+    }
+
+    void FixedUpdate()
+    {
+        tick(true);
+    }
+
+    /// <summary>
+    /// One step of the machine: starts and stops the reels, pays the wins one item at a time, and
+    /// on a frame tick shows the scheduled interstitial once its time has passed.
+    /// </summary>
+    public void tick(bool frame)
+    {
+        if (spinning_in_progress && line_moving.Contains(true) == false)
+        {
+            destroy_reward();
+            close_last_GENERIC_LINES();
+            CancelInvoke("cycle_last_generic_winlines");
+            zafarbi_vsetky_itemy(Color.white);
+            for (int i = 0; i < SPIN_STRATEGY_REELS.current_reels_used; i++)
+            {
+                line_moving[i] = true;
+                line_distances[i] = line_distances2[i];
+            }
+        }
+
+        for (int i = 0; i < line_moving.Count; i++)
+        {
+            if (line_moving[i] == false) continue;
+
+            line_distances[i] = Mathf.MoveTowards(line_distances[i], 0, rychlost_valcov);
+            line_moving[i] = line_distances[i] < 0;
+            for (int row = 0; row < 3; row++)
+            {
+                all_middle_item_objects[i * 3 + row].GetComponent<SpriteRenderer>().sprite =
+                    item_sprites[line_moving[i] ? UnityEngine.Random.Range(0, item_sprites.Length) : sem[i][row]];
+            }
+
+            if (line_moving.Contains(true) == false)
+            {
+                spinning_in_progress = false;
+                if (resolve_rewards)
+                {
+                    resolve_rewards = false;
+                    saved_last_generic_lines.Clear();
+                    foreach (int win in next_winnings) saved_last_generic_lines.Add(new List<GameObject>());
+                    post_refresh_total_win_hodnota = 0;
+                    win_index = 0;
+                    win_fx_microdelay_index = 0;
+                    rewarding_in_progress = next_winnings.Count > 0;
+                }
+            }
+        }
+
+        // One winning item every 10 ticks; the counter holds the items left in the current win.
+        if (rewarding_in_progress && ++fx_delayed_timer >= 10)
+        {
+            fx_delayed_timer = 0;
+            if (win_fx_microdelay_index == 0) DE_fx_delayed_counter = next_winnings_items_list[win_index].Count;
+            DE_fx_delayed_counter--;
+            fx_delayed();
+            if (DE_fx_delayed_counter == 0)
+            {
+                win_index++;
+                win_fx_microdelay_index = 0;
+                if (win_index == next_winnings.Count)
+                {
+                    rewarding_in_progress = false;
+                    cycle_last_generic_winlines();
+                }
+            }
+        }
+
+        if (frame && Time.time > adtime && JE_KLUD())
+        {
+            Zobraz_inter_reklamu();
+            adtime = Time.time + UnityEngine.Random.Range(60, 120);
+        }
+    }
+
+    public bool JE_KLUD()
+    {
+        return spinning_in_progress == false && rewarding_in_progress == false;
+    }
+
+    public void refresh_money()
+    {
+        GameObject.Find("txt_money").GetComponent<TextMesh>().text = "$ " + PlayerPrefs.GetInt("money");
+    }
+
+    /// <summary>
+    /// Levels up while spin_counter has reached the current level's threshold, and works out the
+    /// progress into the current level.
+    /// </summary>
+    public void refresh_experience()
+    {
+        while (PlayerPrefs.GetInt("spin_counter") >= PlayerPrefs.GetInt("levelup_req_spins_" + PlayerPrefs.GetInt("level")))
+        {
+            PlayerPrefs.SetInt("level", PlayerPrefs.GetInt("level") + 1);
+        }
+        GameObject.Find("txt_level").GetComponent<TextMesh>().text = "" + (1 + PlayerPrefs.GetInt("level"));
+
+        ALL.pom_int = PlayerPrefs.GetInt("level") == 0 ? 0 : PlayerPrefs.GetInt("levelup_req_spins_" + (PlayerPrefs.GetInt("level") - 1));
+        experience_progress = (PlayerPrefs.GetInt("spin_counter") - ALL.pom_int) /
+            (float)(PlayerPrefs.GetInt("levelup_req_spins_" + PlayerPrefs.GetInt("level")) - ALL.pom_int);
+    }
+
+    /// <summary>
+    /// Moves the level bar one step toward the progress; 50 calls cover the whole bar.
+    /// </summary>
+    public void refresh_experience2()
+    {
+        Transform bar = GameObject.Find("level_bar").transform;
+        bar.localScale = ALL.newVector3(Mathf.MoveTowards(bar.localScale.x, experience_progress, 0.02f), bar.localScale.y, bar.localScale.z);
+    }
+
+    /// <summary>
+    /// Lays the reels out for the saved world and places 21 pooled items, 3 to a reel, at index
+    /// column * 3 + row, row 0 at the bottom.
+    /// </summary>
+    public void prve_umiestnenie_itemov()
+    {
+        SPIN_STRATEGY_REELS.REELS_ENABLED_by_world(PlayerPrefs.GetInt("world"));
+        for (int column = 0; column < 7; column++)
+        {
+            for (int row = 0; row < 3; row++)
+            {
+                pom_obj = item_pooling[column * 3 + row];
+                pom_obj.transform.parent = GameObject.Find("slot_line_" + (column + 1)).transform;
+                pom_obj.transform.localPosition = ALL.newVector3(0, SPIN_STRATEGY_REELS.get_y_from_row(3 - row), 0);
+                pom_obj.GetComponent<SpriteRenderer>().sprite = item_sprites[UnityEngine.Random.Range(0, item_sprites.Length)];
+                all_middle_item_objects.Add(pom_obj);
+            }
+        }
+    }
+
+    public void fast_mode_refresh()
+    {
+        rychlost_valcov = PlayerPrefs.GetInt("fast_mode") == 1 ? 2 : 1;
+    }
+
+    public void chest_info_popup_show()
+    {
+        GameObject.Find("chest_info_popup").GetComponent<scale_by_state>().state = 1;
+    }
+
+    public void close_lines_info_bocne()
+    {
+        GameObject.Find("lines_info_bocne").GetComponent<scale_by_state>().state = 0;
+    }
+
+    public void blackni_vsetky_itemy_na_scene()
+    {
+        zafarbi_vsetky_itemy(Color.gray);
+    }
+
+    private void zafarbi_vsetky_itemy(Color farba)
+    {
+        for (int i = 0; i < vsetky_itemove_objekty_na_scene.Length; i++)
+        {
+            vsetky_itemove_objekty_na_scene[i].GetComponent<SpriteRenderer>().color = farba;
+            vsetky_itemove_objekty_na_scene[i].transform.Find("pred").GetComponent<SpriteRenderer>().color = farba;
+            vsetky_itemove_objekty_na_scene[i].transform.Find("za").GetComponent<SpriteRenderer>().color = farba;
+        }
+    }
+
+    /// <summary>
+    /// A line in line_color from a to b: an object under SLOT_MACHINE midway, as long as the distance.
+    /// </summary>
+    public void connect_two_positions(Vector3 a, Vector3 b)
+    {
+        pom_obj = new GameObject("line");
+        pom_obj.transform.parent = GameObject.Find("SLOT_MACHINE").transform;
+        pom_obj.transform.position = (a + b) * 0.5f;
+        pom_obj.transform.localScale = ALL.newVector3(Vector3.Distance(a, b), 0.05f, 1);
+        pom_obj.AddComponent<SpriteRenderer>().color = line_color;
+        line_objects.Add(pom_obj);
+    }
+
+    public void close_last_GENERIC_LINES()
+    {
+        for (int i = 0; i < line_objects.Count; i++)
+        {
+            Destroy(line_objects[i]);
+        }
+        line_objects.Clear();
+    }
+
+    /// <summary>
+    /// The luck one 2X LUCK spin adds: more the longer the player has gone without a win.
+    /// </summary>
+    public static int vypocet_stastia()
+    {
+        return 1 + extra_luck3 / 5;
     }
 }

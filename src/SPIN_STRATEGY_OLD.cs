@@ -113,7 +113,7 @@ public class SPIN_STRATEGY_OLD : MonoBehaviour {
                 UnityEngine.GameObject.Find("action_visual_2X_LUCK").GetComponent<goTo2>().state = 1;
                 if (UnityEngine.PlayerPrefs.GetInt("2X LUCK COUNTER") == 0)
                     UnityEngine.GameObject.Find("action_visual_2X_LUCK").GetComponent<goTo2>().state = 0;
-                SLOTS.extra_luck += SLOTS.vypocet_stastia();
+                SLOTS.extra_luck2 += SLOTS.vypocet_stastia();
                 ALL.BUTTON_LINK.luck2x_popup_text();    // POP UP TEXT
             }
 
