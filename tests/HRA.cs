@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -35,6 +36,13 @@ static class HRA
     {
         Kym(() => Button.min_time_to_press_any_button_again == 0);
         Klikni("tittle_screen");
+    }
+
+    /// <summary>Sets SLOTS.sem from three rows, the top one first, each listing columns 0..4.</summary>
+    public static void Mriezka(string top, string middle, string bottom)
+    {
+        string[][] rows = { bottom.Split(' '), middle.Split(' '), top.Split(' ') };
+        SLOTS.sem = Enumerable.Range(0, 7).Select(c => Enumerable.Range(0, 5).Select(r => c < 5 && r < 3 ? int.Parse(rows[r][c]) : 0).ToList()).ToList();
     }
 
     public static string Text(string name) => GameObject.Find(name).GetComponent<TextMesh>().text;

@@ -37,7 +37,7 @@ public class PayoutTests
             HRA.Spusti();
             PlayerPrefs.SetInt("fast_mode", fast_mode);
             SLOTS slots = HRA.Spusti(novy_hrac: false);
-            SpinTests.Mriezka("5 6 7 8 9", "2 3 4 5 6", "1 1 1 2 3");
+            HRA.Mriezka("5 6 7 8 9", "2 3 4 5 6", "1 1 1 2 3");
             SLOTS.spinning_in_progress = true;
             Engine.Frames(8);
             Assert.Equal(moving, slots.line_moving[0]);
@@ -48,7 +48,7 @@ public class PayoutTests
     public void Multipliers_of_the_item_layers_win_multiplier_and_2x_wins_raise_the_payout()
     {
         SLOTS slots = HRA.Spusti();
-        SpinTests.Mriezka("5 6 7 8 9", "2 3 4 5 6", "1 1 1 1 1");
+        HRA.Mriezka("5 6 7 8 9", "2 3 4 5 6", "1 1 1 1 1");
         SPIN_STRATEGY_OLD.DEFAULT_WORLDS_check_whole_matrix_wins();
         Vrstva(slots, 0, "pred", slots.symbol_front_3x);
         Vrstva(slots, 3, "za", slots.symbol_front_frames_gold);
@@ -77,7 +77,7 @@ public class PayoutTests
     {
         SLOTS slots = HRA.Spusti();
         HRA.Do_hry();
-        SpinTests.Mriezka("8 9 3 0 2", "3 3 6 3 5", "1 1 1 1 1");
+        HRA.Mriezka("8 9 3 0 2", "3 3 6 3 5", "1 1 1 1 1");
         SPIN_STRATEGY_OLD.DEFAULT_WORLDS_check_whole_matrix_wins();
         SLOTS.spinning_in_progress = SLOTS.resolve_rewards = true;
         HRA.Kym(() => slots.JE_KLUD());

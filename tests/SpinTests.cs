@@ -5,13 +5,6 @@ using Xunit;
 
 public class SpinTests
 {
-    /// <summary>Sets SLOTS.sem from three rows, the top one first, each listing columns 0..4.</summary>
-    public static void Mriezka(string top, string middle, string bottom)
-    {
-        string[][] rows = { bottom.Split(' '), middle.Split(' '), top.Split(' ') };
-        SLOTS.sem = Enumerable.Range(0, 7).Select(c => Enumerable.Range(0, 5).Select(r => c < 5 && r < 3 ? int.Parse(rows[r][c]) : 0).ToList()).ToList();
-    }
-
     [Fact]
     public void Spin_press_with_F2_held_wins_on_the_bottom_row()
     {
@@ -39,19 +32,19 @@ public class SpinTests
         };
         foreach (var c in cases)
         {
-            Mriezka(c.grid[0], c.grid[1], c.grid[2]);
+            HRA.Mriezka(c.grid[0], c.grid[1], c.grid[2]);
             SPIN_STRATEGY_OLD.DEFAULT_WORLDS_check_whole_matrix_wins();
             Assert.Equal(c.rows, Assert.Single(SLOTS.next_winnings_items_list_rows2));
             Assert.Equal(Enumerable.Range(0, c.rows.Length), SLOTS.next_winnings_items_list[0]);
             Assert.Equal(c.money, SLOTS.next_winnings_money[0]);
         }
 
-        Mriezka("8 2 2 4 0", "7 3 6 1 1", "2 0 5 9 4");
+        HRA.Mriezka("8 2 2 4 0", "7 3 6 1 1", "2 0 5 9 4");
         SPIN_STRATEGY_OLD.DEFAULT_WORLDS_check_whole_matrix_wins();
         Assert.Empty(SLOTS.next_winnings);
 
         SLOTS.set_bet(4);
-        Mriezka("5 6 7 8 9", "2 3 4 5 6", "1 1 1 2 3");
+        HRA.Mriezka("5 6 7 8 9", "2 3 4 5 6", "1 1 1 2 3");
         SPIN_STRATEGY_OLD.DEFAULT_WORLDS_check_whole_matrix_wins();
         Assert.Equal(40, SLOTS.next_winnings_money[0]);
         Assert.Equal(0, SPIN_STRATEGY_OLD.DEFAULT_WORLDS_paytable_tabulka(-1, 5));
