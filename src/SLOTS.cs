@@ -936,15 +936,18 @@ public partial class SLOTS : MonoBehaviour
     /// </summary>
     public void refresh_experience()
     {
-        while (PlayerPrefs.GetInt("spin_counter") >= PlayerPrefs.GetInt("levelup_req_spins_" + PlayerPrefs.GetInt("level")))
+        int level = PlayerPrefs.GetInt("level");
+        int spins = PlayerPrefs.GetInt("spin_counter");
+        // The table ends at level 599: a level with no threshold is the last one.
+        while (PlayerPrefs.GetInt("levelup_req_spins_" + level) > 0 && spins >= PlayerPrefs.GetInt("levelup_req_spins_" + level))
         {
-            PlayerPrefs.SetInt("level", PlayerPrefs.GetInt("level") + 1);
+            level++;
         }
-        GameObject.Find("txt_level").GetComponent<TextMesh>().text = "" + (1 + PlayerPrefs.GetInt("level"));
+        PlayerPrefs.SetInt("level", level);
+        GameObject.Find("txt_level").GetComponent<TextMesh>().text = "" + (1 + level);
 
-        ALL.pom_int = PlayerPrefs.GetInt("level") == 0 ? 0 : PlayerPrefs.GetInt("levelup_req_spins_" + (PlayerPrefs.GetInt("level") - 1));
-        experience_progress = (PlayerPrefs.GetInt("spin_counter") - ALL.pom_int) /
-            (float)(PlayerPrefs.GetInt("levelup_req_spins_" + PlayerPrefs.GetInt("level")) - ALL.pom_int);
+        ALL.pom_int = level == 0 ? 0 : PlayerPrefs.GetInt("levelup_req_spins_" + (level - 1));
+        experience_progress = Mathf.Min(1, (spins - ALL.pom_int) / (float)Mathf.Max(1, PlayerPrefs.GetInt("levelup_req_spins_" + level) - ALL.pom_int));
     }
 
     /// <summary>

@@ -81,17 +81,22 @@ public class StartTests
         PlayerPrefs.SetInt("IGNORE_NEXT_START_PLAY_SEQUENCE_RESET", 1);
         PlayerPrefs.SetString("PLAY_SEQUENCE", "1 2");
         PlayerPrefs.SetInt("money", 123);
+        PlayerPrefs.SetInt("spin_counter", 175);
 
         HRA.Spusti(novy_hrac: false);
         Assert.Equal(32000, PlayerPrefs.GetInt("WIN_PROGRESS_PREVENCIA"));
         Assert.Equal("1 2", PlayerPrefs.GetString("PLAY_SEQUENCE"));
         Assert.Equal(0, PlayerPrefs.GetInt("IGNORE_NEXT_START_PLAY_SEQUENCE_RESET"));
         Assert.Equal("$ 123", HRA.Text("txt_money"));
+        Assert.Equal("2", HRA.Text("txt_level"));
+        Assert.Equal(0.5f, GameObject.Find("level_bar").transform.localScale.x, 3);
         PlayerPrefs.SetInt("WIN_PROGRESS_PREVENCIA", 30000);
+        PlayerPrefs.SetInt("spin_counter", 10000000);
 
         HRA.Spusti(novy_hrac: false);
         Assert.Equal(30000, PlayerPrefs.GetInt("WIN_PROGRESS_PREVENCIA"));
         Assert.Equal("", PlayerPrefs.GetString("PLAY_SEQUENCE"));
+        Assert.Equal("601", HRA.Text("txt_level"));
     }
 
     [Fact]
