@@ -184,7 +184,6 @@ namespace UnityEngine
         private static System.Random generator = new System.Random();
         public static void InitState(int seed) => generator = new System.Random(seed);
         public static int Range(int min, int max) => min >= max ? min : generator.Next(min, max);
-        public static float Range(float min, float max) => min + (float)generator.NextDouble() * (max - min);
     }
 
     public static class Mathf
@@ -226,7 +225,7 @@ namespace UnityEngine
     public static class PlayerPrefs
     {
         private class Store { public Dictionary<string, int> ints { get; set; } = new(); public Dictionary<string, string> strings { get; set; } = new(); }
-        public static string path = "PlayerPrefs.json";
+        private const string path = "PlayerPrefs.json";
         private static Store store_;
         private static Store store => store_ ??= File.Exists(path) ? JsonSerializer.Deserialize<Store>(File.ReadAllText(path)) : new Store();
 
