@@ -858,6 +858,12 @@ public partial class SLOTS : MonoBehaviour
             destroy_reward();
             close_last_GENERIC_LINES();
             CancelInvoke("cycle_last_generic_winlines");
+            foreach (GameObject item in item_showoff_list)
+            {
+                item.GetComponent<item_showoff>().enabled = false;
+                item.GetComponent<item_showoff>().reset();
+            }
+            item_showoff_list.Clear();
             zafarbi_vsetky_itemy(Color.white);
             for (int i = 0; i < SPIN_STRATEGY_REELS.current_reels_used; i++)
             {

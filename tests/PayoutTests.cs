@@ -92,6 +92,8 @@ public class PayoutTests
         Engine.Frame();
         Assert.Empty(GameObject.FindGameObjectsWithTag("mark"));
         Assert.Empty(slots.line_objects);
+        Assert.DoesNotContain(slots.vsetky_itemove_objekty_na_scene, item => item.GetComponent<item_showoff>().enabled);
+        Assert.Empty(SLOTS.item_showoff_list);
     }
 
     /// <summary>The marks and the lines that the line cycling shows now.</summary>
