@@ -357,8 +357,6 @@ public partial class SLOTS: MonoBehaviour
 		{
 			CHEAT_LUCK = true;
 		}
-
-		SLOTS.GA_POZRETA_REKLAMA_MALA();
 	}
 
 
@@ -413,7 +411,10 @@ public partial class SLOTS: MonoBehaviour
 		}
 
 
-		SLOTS.GA_POZRETA_REKLAMA_VELKA();
+		if (ALL.pom_int6 == 1 || ALL.pom_int7 == 1)
+		{
+			SLOTS.GA_POZRETA_REKLAMA_VELKA();
+		}
 	}
 
 

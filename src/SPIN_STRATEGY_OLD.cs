@@ -461,7 +461,7 @@ public class SPIN_STRATEGY_OLD : MonoBehaviour {
     }
 
     public static bool b_contains_a(List<int> b, List<int> a) {
-        return a_contains_b(a, b);
+        return a_contains_b(b, a);
     }
 
     /// <summary>

@@ -229,11 +229,11 @@ public class SPIN_STRATEGY_REELS : MonoBehaviour {
         if (_rest_reels < 4)
             GameObject.Find("slot_line_4").transform.localPosition = ALL.newVector3(15, GameObject.Find("slot_line_4").transform.localPosition.y, 0);
         if (_rest_reels < 5)
-            GameObject.Find("slot_line_5").transform.localPosition = ALL.newVector3(16, GameObject.Find("slot_line_4").transform.localPosition.y, 0);
+            GameObject.Find("slot_line_5").transform.localPosition = ALL.newVector3(16, GameObject.Find("slot_line_5").transform.localPosition.y, 0);
         if (_rest_reels < 6)
-            GameObject.Find("slot_line_6").transform.localPosition = ALL.newVector3(17, GameObject.Find("slot_line_4").transform.localPosition.y, 0);
+            GameObject.Find("slot_line_6").transform.localPosition = ALL.newVector3(17, GameObject.Find("slot_line_6").transform.localPosition.y, 0);
         if (_rest_reels < 7)
-            GameObject.Find("slot_line_7").transform.localPosition = ALL.newVector3(18, GameObject.Find("slot_line_4").transform.localPosition.y, 0);
+            GameObject.Find("slot_line_7").transform.localPosition = ALL.newVector3(18, GameObject.Find("slot_line_7").transform.localPosition.y, 0);
 
     }
 }

@@ -46,12 +46,12 @@ public class AdsTests
         Assert.Equal(1, PlayerPrefs.GetInt("GA_POZRETA_REKLAMA_VELKA"));
 
         SLOTS.Zobraz_inter_reklamu_KRATKU();
-        Assert.Equal(2, PlayerPrefs.GetInt("GA_POZRETA_REKLAMA_MALA"));
+        Assert.Equal(1, PlayerPrefs.GetInt("GA_POZRETA_REKLAMA_MALA"));
         SLOTS.ad.showInterstitial();
         SLOTS.adv_loading_symbol_timer = 0;
         SLOTS.Zobraz_inter_reklamu_KRATKU();
         Assert.Equal(1, SLOTS.adv_loading_symbol_timer);
-        Assert.Equal(3, PlayerPrefs.GetInt("GA_POZRETA_REKLAMA_MALA"));
+        Assert.Equal(1, PlayerPrefs.GetInt("GA_POZRETA_REKLAMA_MALA"));
         Assert.True(SLOTS.ad.isInterstitialReady());
 
         ALL.SLOTS_LINK.ZOBRAZ_REKLAMU_KRATKU();
