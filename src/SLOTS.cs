@@ -32,7 +32,7 @@ public partial class SLOTS : MonoBehaviour
     public static List<int> next_winnings;
     public static List<int> next_winnings_money;
     public static List<List<int>> next_winnings_items_list;
-    public static List<List<int>> next_winnings_items_list_rows2;
+    public static List<List<int>> next_winnings_items_list_rows;
     public static List<int> last_fsem_sequence;
     public static List<int> last_fsem_sequence2;
     public static int extra_luck2;
@@ -173,23 +173,23 @@ public partial class SLOTS : MonoBehaviour
 
         // Range(0, 100) yields 0..99, so each of the five branches gets 20% of starts. The variant
         // is re-rolled and overwritten on every start.
-        int level = UnityEngine.Random.Range(0, 100);
-        if (level < 20)
+        int ab_testing_roll = UnityEngine.Random.Range(0, 100);
+        if (ab_testing_roll < 20)
         {
             PlayerPrefs.SetString("ALFA AB_TESTING", "BEZZMENY A");
         }
         else
-        if (level < 40)
+        if (ab_testing_roll < 40)
         {
             PlayerPrefs.SetString("ALFA AB_TESTING", "BEZZMENY B");
         }
         else
-        if (level < 60)
+        if (ab_testing_roll < 60)
         {
             PlayerPrefs.SetString("ALFA AB_TESTING", "BEZZMENY C");
         }
         else
-        if (level < 80)
+        if (ab_testing_roll < 80)
         {
             PlayerPrefs.SetString("ALFA AB_TESTING", "NIZSIA");
 
@@ -199,7 +199,7 @@ public partial class SLOTS : MonoBehaviour
             SANCA_ZE_MOD_ML_EXTRA_SA_REROLLNE = (int)(SANCA_ZE_MOD_ML_EXTRA_SA_REROLLNE * 1.08f);
         }
         else
-        if (level < 100)
+        if (ab_testing_roll < 100)
         {
             PlayerPrefs.SetString("ALFA AB_TESTING", "VYSSIA");
 
@@ -718,13 +718,13 @@ public partial class SLOTS : MonoBehaviour
     {
         GameObject.Find("txt_total_bet").GetComponent<TextMesh>().text = "" + get_bet_value_by_number(PlayerPrefs.GetInt("bet"));
 
-        int betValue = int.Parse(GameObject.Find("txt_total_bet").GetComponent<TextMesh>().text);
-        if (betValue >= 10000)
+        int bet_value = int.Parse(GameObject.Find("txt_total_bet").GetComponent<TextMesh>().text);
+        if (bet_value >= 10000)
         {
             GameObject.Find("txt_total_bet").GetComponent<TextMesh>().fontSize = 115;
         }
         else
-        if (betValue >= 100)
+        if (bet_value >= 100)
         {
             GameObject.Find("txt_total_bet").GetComponent<TextMesh>().fontSize = 150;
         }

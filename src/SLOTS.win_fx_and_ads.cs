@@ -30,7 +30,7 @@ public partial class SLOTS: MonoBehaviour
 		int money_for_one_item = next_winnings_money[win_index] / next_winnings_items_list[win_index].Count;
 
 		// ak sa nasobol symbol tak sa zmeni vyhra a zvukovak
-		int final_render_index = win_fx_microdelay_index * 3 + next_winnings_items_list_rows2[win_index][win_fx_microdelay_index];
+		int final_render_index = win_fx_microdelay_index * 3 + next_winnings_items_list_rows[win_index][win_fx_microdelay_index];
 		if (SPIN_STRATEGY_REELS.collector_mod_hry == false)
 		{
 			if (all_middle_item_objects[final_render_index].transform.Find("pred").GetComponent<SpriteRenderer>().enabled ||
@@ -137,7 +137,7 @@ public partial class SLOTS: MonoBehaviour
 		pom_obj = Instantiate(mark_prefab, new Vector3(-4.9799995f +
 			next_winnings_items_list[win_index][win_fx_microdelay_index] * 2.305f, -2.0f +
 				ALL.pom_float4 +
-			next_winnings_items_list_rows2[win_index][win_fx_microdelay_index] * 2.27f, 0.5f), new Quaternion());
+			next_winnings_items_list_rows[win_index][win_fx_microdelay_index] * 2.27f, 0.5f), new Quaternion());
 
 		if (SPIN_STRATEGY_REELS.collector_mod_hry == false)
 		{

@@ -14,7 +14,7 @@ public class SPIN_STRATEGY_OLD : MonoBehaviour {
     private static int pom3;
     private static int pom4;
 
-    private static int PERFORMANCE_PREMENNA;
+    private static int BET_MULTIPLIER;
 
     private static bool mega_nestastie = false;
 
@@ -75,17 +75,17 @@ public class SPIN_STRATEGY_OLD : MonoBehaviour {
         SLOTS.rewarding_in_progress = false;
 
         SLOTS.best_result_so_far = -1;
-        int pom1;
+        int vyhra_pokusu;
         // best_result_so_far starts at -1, so the first attempt is always kept, even when it wins
         // 0.
         for (int i = 0; i < 1; i++) {
             DEFAULT_WORLDS_generate_end_matrix();
             DEFAULT_WORLDS_check_whole_matrix_wins();
-            pom1 = 0;
+            vyhra_pokusu = 0;
             for (int k = 0; k < SLOTS.next_winnings_money.Count; k++)
-                pom1 += SLOTS.next_winnings_money[k];
-            if (SLOTS.best_result_so_far < pom1) {
-                SLOTS.best_result_so_far = pom1;
+                vyhra_pokusu += SLOTS.next_winnings_money[k];
+            if (SLOTS.best_result_so_far < vyhra_pokusu) {
+                SLOTS.best_result_so_far = vyhra_pokusu;
                 SLOTS.sem_luck_bended = SLOTS.sem;        // nastavyme najlepsi vysledok pre pripad, ze stastie zrusi megagenerovanie
             }
         }
@@ -140,7 +140,7 @@ public class SPIN_STRATEGY_OLD : MonoBehaviour {
         // Dominating symbol for extra luck
         dominating_symbol_for_extra_luck = UnityEngine.Random.Range(0, 10);
 
-        int pom_int31 = UnityEngine.Random.Range(0, 2);
+        int prva_polovica = UnityEngine.Random.Range(0, 2);
 
         itemovy_zoznam_full = new List<int>();
         itemovy_zoznam = new List<int>();
@@ -192,9 +192,9 @@ public class SPIN_STRATEGY_OLD : MonoBehaviour {
                 }
                 else if (mega_nestastie == true) {
                     // Neighbouring outer lists draw from disjoint halves, 0..4 and 5..9, so a run
-                    // across three neighbouring lists can never match. pom_int31 picks which half
+                    // across three neighbouring lists can never match. prva_polovica picks which half
                     // comes first.
-                    if ((i + pom_int31) % 2 == 0)
+                    if ((i + prva_polovica) % 2 == 0)
                         SLOTS.sem[i].Add(UnityEngine.Random.Range(0, 5));
                     else
                         SLOTS.sem[i].Add(UnityEngine.Random.Range(5, 10));
@@ -242,27 +242,27 @@ public class SPIN_STRATEGY_OLD : MonoBehaviour {
         SLOTS.next_winnings = new List<int>();
         SLOTS.next_winnings_money = new List<int>();
         SLOTS.next_winnings_items_list = new List<List<int>>();
-        SLOTS.next_winnings_items_list_rows2 = new List<List<int>>();
+        SLOTS.next_winnings_items_list_rows = new List<List<int>>();
         // Integer division: a bet value under 10 gives a multiplier of 0, and then no win pays.
-        PERFORMANCE_PREMENNA = SLOTS.get_bet_value_by_number(UnityEngine.PlayerPrefs.GetInt("bet")) / 10;
-        int pom_int20 = 0;
+        BET_MULTIPLIER = SLOTS.get_bet_value_by_number(UnityEngine.PlayerPrefs.GetInt("bet")) / 10;
+        int index_vyhry = 0;
         for (int opakovanie = 5; opakovanie >= 3; opakovanie--) {
             for (int r1 = 0; r1 < 3; r1++) {           // pr. r1 = 2 => 2,0,0,0,0
                 for (int r2 = 0; r2 < 3; r2++) {  // pr. r2 = 0
-                    if (((r1 == 0 && r2 == 2) || (r1 == 2 && r2 == 0)) || (DW_fse_m2(0, r1) != DW_fse_m2(1, r2)))
+                    if (((r1 == 0 && r2 == 2) || (r1 == 2 && r2 == 0)) || (DW_sem(0, r1) != DW_sem(1, r2)))
                         continue;
                     for (int r3 = 0; r3 < 3; r3++) {
-                        if (((r2 == 0 && r3 == 2) || (r2 == 2 && r3 == 0)) || (DW_fse_m2(1, r2) != DW_fse_m2(2, r3)))
+                        if (((r2 == 0 && r3 == 2) || (r2 == 2 && r3 == 0)) || (DW_sem(1, r2) != DW_sem(2, r3)))
                             continue;
                         if (opakovanie == 3) {
-                            if (DW_fse_m2(0, r1) == DW_fse_m2(1, r2) && DW_fse_m2(0, r1) == DW_fse_m2(2, r3)) {
+                            if (DW_sem(0, r1) == DW_sem(1, r2) && DW_sem(0, r1) == DW_sem(2, r3)) {
                                 // 3
                                 SLOTS.last_fsem_sequence = new List<int>();
                                 SLOTS.last_fsem_sequence2 = new List<int>();
                                 // -99 marks a step that is not part of this path. It never equals
                                 // a symbol.
-                                DEFAULT_WORLDS_sequence_winnings(pom_int20, DW_fsem(0, r1), DW_fsem(1, r2), DW_fsem(2, r3),-99,-99);
-                                pom_int20++;
+                                DEFAULT_WORLDS_sequence_winnings(index_vyhry, DW_fsem(0, r1), DW_fsem(1, r2), DW_fsem(2, r3),-99,-99);
+                                index_vyhry++;
                             }
                         }
                         else if (opakovanie > 3) {
@@ -270,12 +270,12 @@ public class SPIN_STRATEGY_OLD : MonoBehaviour {
                                 if (((r3 == 0 && r4 == 2) || (r3 == 2 && r4 == 0)))
                                     continue;
                                 if (opakovanie == 4) {
-                                    if (DW_fse_m2(0, r1) == DW_fse_m2(1, r2) && DW_fse_m2(0, r1) == DW_fse_m2(2, r3) && DW_fse_m2(0, r1) == DW_fse_m2(3, r4)) {
+                                    if (DW_sem(0, r1) == DW_sem(1, r2) && DW_sem(0, r1) == DW_sem(2, r3) && DW_sem(0, r1) == DW_sem(3, r4)) {
                                         // 4
                                         SLOTS.last_fsem_sequence = new List<int>();
                                         SLOTS.last_fsem_sequence2 = new List<int>();
-                                        DEFAULT_WORLDS_sequence_winnings(pom_int20, DW_fsem(0, r1), DW_fsem(1, r2), DW_fsem(2, r3), DW_fsem(3, r4), -99);
-                                        pom_int20++;
+                                        DEFAULT_WORLDS_sequence_winnings(index_vyhry, DW_fsem(0, r1), DW_fsem(1, r2), DW_fsem(2, r3), DW_fsem(3, r4), -99);
+                                        index_vyhry++;
                                     }
                                 }
                                 else if (opakovanie > 4) {
@@ -283,12 +283,12 @@ public class SPIN_STRATEGY_OLD : MonoBehaviour {
                                         if (((r4 == 0 && r5 == 2) || (r4 == 2 && r5 == 0)))
                                             continue;
                                         if (opakovanie == 5) {
-                                            if (DW_fse_m2(0, r1) == DW_fse_m2(1, r2) && DW_fse_m2(0, r1) == DW_fse_m2(2, r3) && DW_fse_m2(0, r1) == DW_fse_m2(3, r4) && DW_fse_m2(0, r1) == DW_fse_m2(4, r5)) {
+                                            if (DW_sem(0, r1) == DW_sem(1, r2) && DW_sem(0, r1) == DW_sem(2, r3) && DW_sem(0, r1) == DW_sem(3, r4) && DW_sem(0, r1) == DW_sem(4, r5)) {
                                                 // 5
                                                 SLOTS.last_fsem_sequence = new List<int>();
                                                 SLOTS.last_fsem_sequence2 = new List<int>();
-                                                DEFAULT_WORLDS_sequence_winnings(pom_int20, DW_fsem(0, r1), DW_fsem(1, r2), DW_fsem(2, r3), DW_fsem(3, r4), DW_fsem(4, r5));
-                                                pom_int20++;
+                                                DEFAULT_WORLDS_sequence_winnings(index_vyhry, DW_fsem(0, r1), DW_fsem(1, r2), DW_fsem(2, r3), DW_fsem(3, r4), DW_fsem(4, r5));
+                                                index_vyhry++;
                                             }
                                         }
                                     }
@@ -305,7 +305,7 @@ public class SPIN_STRATEGY_OLD : MonoBehaviour {
 
     /// <summary>
     /// Returns the symbol and records the path position: b goes into last_fsem_sequence, a into
-    /// last_fsem_sequence2. DW_fse_m2 reads the same cell without recording it.
+    /// last_fsem_sequence2. DW_sem reads the same cell without recording it.
     /// </summary>
     public static int DW_fsem(int a, int b) {
         SLOTS.last_fsem_sequence.Add(b);
@@ -313,7 +313,7 @@ public class SPIN_STRATEGY_OLD : MonoBehaviour {
         return SLOTS.sem[a][b];
     }
 
-    public static int DW_fse_m2(int a, int b) {
+    public static int DW_sem(int a, int b) {
         return SLOTS.sem[a][b];
     }
 
@@ -364,7 +364,7 @@ public class SPIN_STRATEGY_OLD : MonoBehaviour {
                 return;
 
             zhoda = zoznamSekvencii_povodne.Count;
-            vypocet_vyhry = DEFAULT_WORLDS_paytable_tabulka(a, zhoda) * PERFORMANCE_PREMENNA;
+            vypocet_vyhry = DEFAULT_WORLDS_paytable_tabulka(a, zhoda) * BET_MULTIPLIER;
 
             if (vypocet_vyhry > 0) {
                 List<int> riadok_newest = new List<int>();
@@ -385,7 +385,7 @@ public class SPIN_STRATEGY_OLD : MonoBehaviour {
                     // ukldadanie riadku co je co a z akeho indexu pochadza
                     SLOTS.next_winnings.Add(index);
                     SLOTS.next_winnings_money.Add(vypocet_vyhry);
-                    SLOTS.next_winnings_items_list_rows2.Add(riadok_newest);
+                    SLOTS.next_winnings_items_list_rows.Add(riadok_newest);
                     SLOTS.next_winnings_items_list.Add(zoznamSekvencii_povodne); // [r][s]  vzdy riadok so stlpcom
                 }
             }
@@ -397,13 +397,13 @@ public class SPIN_STRATEGY_OLD : MonoBehaviour {
 
 
     /// <summary>
-    /// Compares by substring of tt2 text, so a match means the new sequence is a contiguous part of
-    /// a stored one. It is not only an exact match.
+    /// Compares by substring of the pairs_text, so a match means the new sequence is a contiguous part
+    /// of a stored one. It is not only an exact match.
     /// </summary>
     public static bool this_sequence_used_before(List<int> riadok, List<int> stlpec) {
-        ALL.pom_string6 = tt2(riadok, stlpec);    //novy riadok sekvencie + stlpce                                        
+        ALL.pom_string6 = pairs_text(riadok, stlpec);    //novy riadok sekvencie + stlpce                                        
         for (int i = 0; i < SLOTS.next_winnings_items_list.Count; i++) {
-            if (tt2(SLOTS.next_winnings_items_list[i], SLOTS.next_winnings_items_list_rows2[i]).Contains(ALL.pom_string6)) {
+            if (pairs_text(SLOTS.next_winnings_items_list[i], SLOTS.next_winnings_items_list_rows[i]).Contains(ALL.pom_string6)) {
 
                 return true;
             }
@@ -412,7 +412,7 @@ public class SPIN_STRATEGY_OLD : MonoBehaviour {
         return false;
     }
 
-    public static string tt(List<int> t) {
+    public static string sequence_text(List<int> t) {
         string text = string.Empty;
         for (int i = 0; i < t.Count; i++) {
             text = text + t[i] + string.Empty;
@@ -424,7 +424,7 @@ public class SPIN_STRATEGY_OLD : MonoBehaviour {
     /// t and t2 must be the same length or the index throws. Output for 0,1 and 2,2 is
     /// "[0,2][1,2]".
     /// </summary>
-    public static string tt2(List<int> t, List<int> t2) {
+    public static string pairs_text(List<int> t, List<int> t2) {
         string text = string.Empty;
         for (int i = 0; i < t.Count; i++) {
             text = text + "[" + t[i] + "," + t2[i] + "]";
@@ -440,7 +440,7 @@ public class SPIN_STRATEGY_OLD : MonoBehaviour {
     public static bool this_sequence_is_better_than_subpart_used_before(List<int> riadok, List<int> stlpec) {
         ALL.pom_int16 = -1;
         for (int i = 0; i < SLOTS.next_winnings_items_list.Count && stlpec.Count != SLOTS.next_winnings_items_list[i].Count; i++) {
-            if (tt(stlpec).Contains(tt(SLOTS.next_winnings_items_list[i])) && stlpec.Count > SLOTS.next_winnings_items_list[i].Count) {
+            if (sequence_text(stlpec).Contains(sequence_text(SLOTS.next_winnings_items_list[i])) && stlpec.Count > SLOTS.next_winnings_items_list[i].Count) {
                 ALL.pom_int16 = i;
                 break;
             }
@@ -451,7 +451,7 @@ public class SPIN_STRATEGY_OLD : MonoBehaviour {
             SLOTS.next_winnings.RemoveAt(ALL.pom_int16);
             SLOTS.next_winnings_money.RemoveAt(ALL.pom_int16);
             SLOTS.next_winnings_items_list.RemoveAt(ALL.pom_int16);
-            SLOTS.next_winnings_items_list_rows2.RemoveAt(ALL.pom_int16);
+            SLOTS.next_winnings_items_list_rows.RemoveAt(ALL.pom_int16);
 
             this_sequence_is_better_than_subpart_used_before(riadok, stlpec);
             return true;

@@ -15,7 +15,7 @@ public class SpinTests
         Input.held.Clear();
 
         Assert.All(SLOTS.sem, column => Assert.Equal(1, column[0]));
-        int index = SLOTS.next_winnings_items_list_rows2.FindIndex(rows => rows.SequenceEqual(new[] { 0, 0, 0, 0, 0 }));
+        int index = SLOTS.next_winnings_items_list_rows.FindIndex(rows => rows.SequenceEqual(new[] { 0, 0, 0, 0, 0 }));
         Assert.Equal(12, SLOTS.next_winnings_money[index]);
         Assert.Equal(Mathf.Round(SLOTS.best_result_so_far / 10f * 100f) / 100f, SLOTS.vyherny_pomer);
     }
@@ -34,7 +34,7 @@ public class SpinTests
         {
             HRA.Mriezka(c.grid[0], c.grid[1], c.grid[2]);
             SPIN_STRATEGY_OLD.DEFAULT_WORLDS_check_whole_matrix_wins();
-            Assert.Equal(c.rows, Assert.Single(SLOTS.next_winnings_items_list_rows2));
+            Assert.Equal(c.rows, Assert.Single(SLOTS.next_winnings_items_list_rows));
             Assert.Equal(Enumerable.Range(0, c.rows.Length), SLOTS.next_winnings_items_list[0]);
             Assert.Equal(c.money, SLOTS.next_winnings_money[0]);
         }
@@ -102,7 +102,7 @@ public class SpinTests
         Input.held.Add(KeyCode.F3);
         SPIN_STRATEGY_OLD.DEFAULT_WORLDS_generate_end_matrix();
         SPIN_STRATEGY_OLD.DEFAULT_WORLDS_check_whole_matrix_wins();
-        Assert.Contains(SLOTS.next_winnings_items_list_rows2, rows => rows.SequenceEqual(new[] { 1, 0, 1, 2, 1 }));
+        Assert.Contains(SLOTS.next_winnings_items_list_rows, rows => rows.SequenceEqual(new[] { 1, 0, 1, 2, 1 }));
         Input.held.Clear();
 
         Input.held.Add(KeyCode.F4);
