@@ -14,7 +14,7 @@ public class ALL : MonoBehaviour
     public static float pom_float4;
     public static Color pom_color;
     public static GameObject pom_obj;
-    public static string pom_string3, pom_string5, pom_string6;
+    public static string pom_string6;
 
     // Counted up once each FixedUpdate.
     public static float timer;

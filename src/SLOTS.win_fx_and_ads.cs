@@ -208,7 +208,7 @@ public partial class SLOTS: MonoBehaviour
 		// updated and no quests advance.
 		if(megawin_money_pred_award == false)
         {
-            PlayerPrefs.SetInt("money", PlayerPrefs.GetInt("money") + (int)(SLOTS.WIN_MULTIPLIER * (money_for_one_item * 1.0f)));
+            PlayerPrefs.SetInt("money", PlayerPrefs.GetInt("money") + (int)(SLOTS.WIN_MULTIPLIER * money_for_one_item));
 			refresh_money();
 
             // Each credited item restarts the total-win refresh timer at 200 and adds its amount
@@ -220,7 +220,7 @@ public partial class SLOTS: MonoBehaviour
             // same amount is credited a second time.
             if (PlayerPrefs.GetInt("2X WINS COUNTER") > 0 && post_refresh_total_win_hodnota > 0)
 			{
-				PlayerPrefs.SetInt("money", PlayerPrefs.GetInt("money") + (int)(SLOTS.WIN_MULTIPLIER * (money_for_one_item * 1.0f)));
+				PlayerPrefs.SetInt("money", PlayerPrefs.GetInt("money") + (int)(SLOTS.WIN_MULTIPLIER * money_for_one_item));
 				double_win_triggered = true;
 			}
 			else
@@ -229,9 +229,9 @@ public partial class SLOTS: MonoBehaviour
 			}
 
             // tick all top pay quests
-            QUESTS_MANAGER.tick_quest_index(35, (int)(SLOTS.WIN_MULTIPLIER * (money_for_one_item * 1.0f)));
-            QUESTS_MANAGER.tick_quest_index(36, (int)(SLOTS.WIN_MULTIPLIER * (money_for_one_item * 1.0f)));
-            QUESTS_MANAGER.tick_quest_index(37, (int)(SLOTS.WIN_MULTIPLIER * (money_for_one_item * 1.0f)));
+            QUESTS_MANAGER.tick_quest_index(35, (int)(SLOTS.WIN_MULTIPLIER * money_for_one_item));
+            QUESTS_MANAGER.tick_quest_index(36, (int)(SLOTS.WIN_MULTIPLIER * money_for_one_item));
+            QUESTS_MANAGER.tick_quest_index(37, (int)(SLOTS.WIN_MULTIPLIER * money_for_one_item));
         }
 
 		// pokial sa nejedna o collector mod hry, tak sa zapina zvuk winu item

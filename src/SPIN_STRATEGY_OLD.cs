@@ -11,8 +11,6 @@ public class SPIN_STRATEGY_OLD : MonoBehaviour {
     private static int dominating_symbol_for_extra_luck;
     private static int pom1;
     private static int pom2;
-    private static int pom3;
-    private static int pom4;
 
     private static int BET_MULTIPLIER;
 
@@ -147,10 +145,9 @@ public class SPIN_STRATEGY_OLD : MonoBehaviour {
         for (int i = 0; i < 10; i++) {
             itemovy_zoznam_full.Add(i);
         }
-        ALL.pom_int20 = 4;  // APAC = 4
         // Draws 4 distinct symbols out of the 10 by removing each pick from the full list. Normal
         // cells then use only these 4, which raises the chance of matches.
-        while (itemovy_zoznam.Count < ALL.pom_int20) {
+        while (itemovy_zoznam.Count < 4) {
             ALL.pom_int19 = UnityEngine.Random.Range(0, itemovy_zoznam_full.Count);
             itemovy_zoznam.Add(itemovy_zoznam_full[ALL.pom_int19]);
             itemovy_zoznam_full.RemoveAt(ALL.pom_int19);
@@ -337,14 +334,6 @@ public class SPIN_STRATEGY_OLD : MonoBehaviour {
             row_or_column.Add(c);
             row_or_column.Add(d);
             row_or_column.Add(e);
-            ALL.pom_string3 = string.Empty;
-            List<int> zoznamSuVyhry = new List<int>();
-            for (int i = 0; i < row_or_column.Count; i++) {
-                ALL.pom_string3 = ALL.pom_string3 + row_or_column[i] + " ";
-                // pridaj ak nie je v zozname 
-                if (!zoznamSuVyhry.Contains(row_or_column[i]))
-                    zoznamSuVyhry.Add(row_or_column[i]);
-            }
 
             reward = 0;
 
@@ -368,12 +357,10 @@ public class SPIN_STRATEGY_OLD : MonoBehaviour {
 
             if (vypocet_vyhry > 0) {
                 List<int> riadok_newest = new List<int>();
-                ALL.pom_string5 = string.Empty;
                 for (int icko = 0; icko < zoznamSekvencii_povodne.Count; icko++) {
                     // Turns the step indices into the recorded inner indices, giving the cell
                     // coordinates of the winning run.
                     riadok_newest.Add(SLOTS.last_fsem_sequence[zoznamSekvencii_povodne[icko]]);
-                    ALL.pom_string5 = ALL.pom_string5 + " " + SLOTS.last_fsem_sequence[zoznamSekvencii_povodne[icko]];
                 }
 
                 // The steps and indices are formatted as "[step,index]" pairs. Any recorded win
@@ -469,12 +456,6 @@ public class SPIN_STRATEGY_OLD : MonoBehaviour {
     /// need an equal element first.
     /// </summary>
     public static bool a_contains_b(List<int> a, List<int> b) {
-        string pom_stringa = string.Empty;
-        for (int i = 0; i < a.Count; i++)
-            pom_stringa = pom_stringa + a[i] + ",";
-        string pom_stringb = string.Empty;
-        for (int i = 0; i < b.Count; i++)
-            pom_stringb = pom_stringb + b[i] + ",";
         for (int i = 0; i < a.Count; i++) {
             for (int k = 0; k < b.Count; k++) {
                 if (a[i] == b[k]) {
